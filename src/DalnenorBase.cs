@@ -50,13 +50,21 @@ namespace WelriRa.Dalnenor.BaseLib
 		/// <param name="Value">primary increment value, default 1</param>
 		public void INC(ref object aVariable, int Value = 1)
 		{
-			// Only a boxed Int16 (VB6 Integer) is accepted; Byte and Long arrive as other types
-			// and are rejected. A null variable throws NullReferenceException here.
+			// A boxed Byte, Int16 or Int32 (VB6 Byte, Integer, Long) is accepted and keeps its
+			// type; any other type is rejected. A null variable throws NullReferenceException here.
 			if (aVariable.GetType().Name.Equals("Int16"))
 			{
 				// The sum is computed as int and cast back, so in an unchecked build 32767 + 1
 				// wraps to -32768.
 				aVariable = (Int16)((Int16)aVariable + Value);
+			}
+			else if (aVariable.GetType().Name.Equals("Byte"))
+			{
+				aVariable = (Byte)((Byte)aVariable + Value);
+			}
+			else if (aVariable.GetType().Name.Equals("Int32"))
+			{
+				aVariable = (Int32)aVariable + Value;
 			}
 			else
 			{
@@ -268,7 +276,7 @@ namespace WelriRa.Dalnenor.BaseLib
 
 					break;
 				case fdtFormat.fdtHours:
-					if (aTimespan.Hours > 0)
+					if (aTimespan.TotalHours >= 1)
 						Result = (int) aTimespan.TotalHours + tmpDate.ToString(":mm:ss");
 					else
 						Result = tmpDate.ToString("m:ss");

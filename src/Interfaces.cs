@@ -70,12 +70,8 @@ namespace WelriRa.Dalnenor.BaseLib
 	[ComVisible(true)]
 	public interface _DalnenorBase
 	{
-		/// <summary>
-		/// This default differs from the class, where Digits defaults to 1; an interface caller
-		/// that omits it passes 0 and gets ArgumentOutOfRangeException.
-		/// </summary>
 		[DispId(101)]
-		string Hex2Ascii(int Value, short Digits = 0, bool Prefix0x = false);
+		string Hex2Ascii(int Value, short Digits = 1, bool Prefix0x = false);
 
 		/// <summary>
 		/// ref object lets a VB6 Variant come back with the new value.
