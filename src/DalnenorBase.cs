@@ -127,8 +127,12 @@ namespace WelriRa.Dalnenor.BaseLib
 		public int ggT(int zahl1, int zahl2)
 		{
 			// Subtraction-based Euclid: the inner loop reduces zahl2 while it exceeds zahl1, then
-			// the pair is swapped. Only positive inputs terminate; a zero or negative argument
-			// keeps the loop running forever.
+			// the pair is swapped. Signs are dropped first, and a zero argument yields the other
+			// number, since subtracting zero would never end the loop.
+			zahl1 = Math.Abs(zahl1);
+			zahl2 = Math.Abs(zahl2);
+			if (zahl1 == 0 || zahl2 == 0)
+				return zahl1 + zahl2;
 			do
 			{
 				while (zahl1 < zahl2)

@@ -64,6 +64,9 @@ namespace WelriRa.Dalnenor.BaseLib.Tests
 			Assert.Equal(6, b.ggT(12, 18));
 			Assert.Equal(6, b.ggT(18, 12));
 			Assert.Equal(12, b.kgV(4, 6));
+			Assert.Equal(6, b.ggT(0, 6));
+			Assert.Equal(6, b.ggT(-12, 18));
+			Assert.Equal(0, b.kgV(0, 6));
 		}
 
 		[Fact]
