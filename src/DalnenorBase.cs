@@ -73,14 +73,14 @@ namespace WelriRa.Dalnenor.BaseLib
 		}
 
 		/// <summary>
-		/// Decrease a Value by ValueType
+		/// Decrease a Value by Value
 		/// </summary>
 		/// <param name="aVariable">Variable to decrement</param>
-		/// <param name="ValueType">decrement value, default 1</param>
-		public void DEC(ref object aVariable, int ValueType = 1)
+		/// <param name="Value">decrement value, default 1</param>
+		public void DEC(ref object aVariable, int Value = 1)
 		{
 			// Delegates with the negated amount, so DEC accepts exactly the same types as INC.
-			INC(ref aVariable, -ValueType);
+			INC(ref aVariable, -Value);
 		}
 
 		/// <summary>
