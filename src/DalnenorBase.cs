@@ -96,8 +96,8 @@ namespace WelriRa.Dalnenor.BaseLib
 			FirstDay = new DateTime(DayInWeek.Year, DayInWeek.Month, DayInWeek.Day);
 			// Maps Sunday..Saturday (0..6) to days since Monday: Monday gives 0, Sunday gives -6.
 			// Example: Wednesday is 3, so (3-1+7)%7 = 2 and the date moves back two days.
-			int DayOfWeek = -(((int) DayInWeek.DayOfWeek - 1 + 7)%7);
-			FirstDay = FirstDay.AddDays(DayOfWeek);
+			int MondayOffset = -(((int) DayInWeek.DayOfWeek - 1 + 7)%7);
+			FirstDay = FirstDay.AddDays(MondayOffset);
 			// One tick before the next Monday, so the interval is closed and covers the whole
 			// Sunday.
 			LastDay = FirstDay.AddDays(7).AddTicks(-1);
