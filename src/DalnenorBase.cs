@@ -166,8 +166,7 @@ namespace WelriRa.Dalnenor.BaseLib
 		{
 			// AwayFromZero turns 2.5 into 3 and -2.5 into -3, unlike the default banker's
 			// rounding. Stellen must be 0..28 or Math.Round throws.
-			var rnd = Math.Round(Zahl, Stellen, MidpointRounding.AwayFromZero);
-			return (double) rnd;
+			return (double) Math.Round(Zahl, Stellen, MidpointRounding.AwayFromZero);
 		}
 
 		/// <summary>
@@ -262,7 +261,7 @@ namespace WelriRa.Dalnenor.BaseLib
 
 			// A negative Dauer gives a negative span, and tmpDate.Add then throws because it would
 			// fall before DateTime.MinValue.
-			aTimespan = new TimeSpan(0, 0, (int) Dauer);
+			aTimespan = new TimeSpan(0, 0, Dauer);
 			// Adds the duration to DateTime.MinValue so the span can be printed with date/time
 			// format strings. This only covers the part below one day; whole days come from the
 			// TimeSpan itself.
