@@ -251,7 +251,7 @@ namespace WelriRa.Dalnenor.BaseLib
 		/// Returns an user-defined datum format
 		/// </summary>
 		/// <param name="Dauer">Duration in seconds</param>
-		/// <param name="myFormat">@{see fdtFormat }? what value should be returned</param>
+		/// <param name="myFormat">what value should be returned, see <see cref="fdtFormat"/></param>
 		/// <returns>Formatted duration</returns>
 		public string FormatDuration(int Dauer, [MarshalAs(UnmanagedType.I2)] fdtFormat myFormat = fdtFormat.fdtMinutes)
 		{
